@@ -224,7 +224,7 @@ namespace brileDex.Controls
             catch (Exception)
             {
                 // If the exception comes after Add, the row stays in the list.
-                MsgBox.Show("Message", "Request time out!", ShowMessage.MsgBtn.OK, MsgPicBox.Error);
+                MsgBox.Show("Message", "Request time out!", ShowMessage.MsgBtn.MsgOK, MsgPicBox.MsgPicError);
             }
         }
 
@@ -406,7 +406,7 @@ namespace brileDex.Controls
                     if (item != null)
                     {
                         // Rows still being parsed are skipped, for both pause and resume.
-                        if (item.ParseState == ParamLists.ParseStatus.ParseFinish || item.ParseState == ParamLists.ParseStatus.NoParse)
+                        if (item.ParseState == ParamLists.ParseStatus.Success || item.ParseState == ParamLists.ParseStatus.None)
                         {
                             if (item.DownStatus == ParamLists.DownloadStatus.Downloading)
                             {
@@ -428,10 +428,10 @@ namespace brileDex.Controls
                 {
                     if (item != null)
                     {
-                        if (item.ParseState == ParamLists.ParseStatus.ParseFinish || item.ParseState == ParamLists.ParseStatus.NoParse)
+                        if (item.ParseState == ParamLists.ParseStatus.Success || item.ParseState == ParamLists.ParseStatus.None)
                         {
-                            // Incompleted tasks are resumed as well as paused ones.
-                            if (item.DownStatus == ParamLists.DownloadStatus.Paused || item.DownStatus == ParamLists.DownloadStatus.Incompleted)
+                            // Broken-off tasks are resumed as well as paused ones.
+                            if (item.DownStatus == ParamLists.DownloadStatus.Paused || item.DownStatus == ParamLists.DownloadStatus.Break_off)
                             {
                                 item.PlayBtn_Click(null, e);
                             }

@@ -9,7 +9,7 @@ using PublicUntility;
 using System.Diagnostics;
 using System.Threading;
 using UserSettingInfoManager;
-using PublicUntility.ffPlayer;
+using static PublicUntility.ffPlayer;
 using brileDex.Controls;
 using ProjectInfoManager;
 using PublicUntility.Common;

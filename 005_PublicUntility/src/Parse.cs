@@ -6,7 +6,7 @@ using System.Net;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using ffPlayer;
+using static PublicUntility.ffPlayer;
 namespace PublicUntility
 {
     /// <summary>
