@@ -42,7 +42,7 @@ namespace FaceManager
                 {
                     if (File.Exists(SysSettingInfo.SkinsDirectory + "\\icon.ico"))
                     {
-                        _icon = Icon.ExtractAssociatedIcon(SysSettingInfo.SkinsDirectory + "\\icon.ico");
+                        _icon = Icon.ExtractAssociatedIcon((SysSettingInfo.SkinsDirectory + "\\icon.ico").Replace('\\', Path.DirectorySeparatorChar));
                     }
                 }
                 return _icon;

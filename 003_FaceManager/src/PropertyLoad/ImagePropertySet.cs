@@ -33,7 +33,7 @@ namespace FaceManager.PropertyLoad
             {
                 if (!skinInfo.SkinImages.ContainsKey(pictureNode.InnerText))
                 {
-                    bigImage = Image.FromFile(skinInfo.Directory + "\\" + pictureNode.InnerText);
+                    bigImage = Image.FromFile((skinInfo.Directory + "\\" + pictureNode.InnerText).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     skinInfo.SkinImages.Add(pictureNode.InnerText, bigImage);
                 }
             }
