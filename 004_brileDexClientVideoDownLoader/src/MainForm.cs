@@ -419,12 +419,12 @@ namespace brileDex.Client.VideoDownLoader
             #region
             if (!isSetWorkPath)
             {
+                Forms.Process = new FrmProcess();
                 Thread t = new Thread(new ThreadStart(LoadForm));
                 t.SetApartmentState(ApartmentState.STA);
                 // set thread name
                 t.Name = "InfraServiceThread";
                 t.Start();
-                Forms.Process = new FrmProcess();
                 Forms.Process.lblLoad.Text = "Loading program requisite file, please hold on.";
                 Forms.Process.Location = new Point(125, 150);
                 Forms.Process.ShowDialog();
