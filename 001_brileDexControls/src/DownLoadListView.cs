@@ -157,7 +157,7 @@ namespace brileDex.Controls
                     // name AddToXML writes them under.
                     if (File.Exists(ParamLists.DefaultDownSavePath + "Thumbnail\\" + Path.GetFileNameWithoutExtension(path) + ".png"))
                     {
-                        Image img = Image.FromFile(ParamLists.DefaultDownSavePath + "Thumbnail\\" + Path.GetFileNameWithoutExtension(path) + ".png");
+                        Image img = Image.FromFile((ParamLists.DefaultDownSavePath + "Thumbnail\\" + Path.GetFileNameWithoutExtension(path) + ".png").Replace('\\', Path.DirectorySeparatorChar));
                         // Same-size copy of the saved thumbnail; the abort callback is required by
                         // the API.
                         Image thumbnail = img.GetThumbnailImage(img.Width, img.Height,
@@ -342,7 +342,7 @@ namespace brileDex.Controls
                             // saved wins.
                             if (_itemsList[i].ThumbnailImage != null && !File.Exists(ParamLists.DefaultDownSavePath + "Thumbnail\\" + Path.GetFileNameWithoutExtension(_itemsList[i].VideoSavePath) + ".png"))
                             {
-                                _itemsList[i].ThumbnailImage.Save(ParamLists.DefaultDownSavePath + "Thumbnail\\" + Path.GetFileNameWithoutExtension(_itemsList[i].VideoSavePath) + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                                _itemsList[i].ThumbnailImage.Save((ParamLists.DefaultDownSavePath + "Thumbnail\\" + Path.GetFileNameWithoutExtension(_itemsList[i].VideoSavePath) + ".png").Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
                             }
                             // The "True" argument is the flag GetFromXML checks before restoring a
                             // node.

@@ -238,9 +238,9 @@ namespace PublicUntility
                     if (fileStream.Length >= fileSize[0])
                     {
                         DownLoadState = ParamLists.DownloadStatus.Success;
-                        // Marks the matching task entry in Task.xml as finished by setting its
+                        // Marks the matching task entry in task.xml as finished by setting its
                         // CanLoad to False.
-                        XmlHelper.checkValueExists(ParamLists.DefaultDownSavePath + "Task.xml", "Task", fileName[threadnum]);
+                        XmlHelper.checkValueExists(ParamLists.DefaultDownSavePath + "task.xml", "Task", fileName[threadnum]);
                     }
                     else
                     {
