@@ -335,6 +335,9 @@ namespace PublicUntility
                 Stream myStream = myWebClient.OpenRead(UpdateXMLUrl);
                 if (myStream != null && myStream.CanRead)
                 {
+                    // Only a ping: closed at once, or each check keeps one of the update host's
+                    // connections and a later check waits for one forever.
+                    myStream.Close();
                     IsPingUpdateUrl = true;
                     XmlReaderSettings readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
                     XElement UpdateXML;
