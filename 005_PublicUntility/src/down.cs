@@ -105,9 +105,10 @@ namespace PublicUntility
 
         FileStream fs;
         /// <summary>
-        /// Static, so every Down instance and the static helpers share this one field; getVideoSize
-        /// and getVideoFileName abort whatever request it last held.
+        /// One per thread, so getVideoSize and getVideoFileName abort only the request their own
+        /// thread made, never another row's parse or download.
         /// </summary>
+        [ThreadStatic]
         static HttpWebRequest request = null;
 
         private object obj_lock = new object();
