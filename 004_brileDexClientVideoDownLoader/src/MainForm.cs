@@ -127,8 +127,9 @@ namespace brileDex.Client.VideoDownLoader
             IDataObject data = null;
             // get clipboard data
             data = Clipboard.GetDataObject();
-            // clipboard accepted Data Format is Text and OemText
-            if (data.GetDataPresent(DataFormats.Text) || data.GetDataPresent(DataFormats.OemText))
+            // clipboard accepted Data Format is Text and OemText; Mono gives no data object at all
+            // for an empty clipboard
+            if (data != null && (data.GetDataPresent(DataFormats.Text) || data.GetDataPresent(DataFormats.OemText)))
             {
                 // object to string
                 ParamLists.VideoUrl = data.GetData(DataFormats.Text).ToString().Trim();
