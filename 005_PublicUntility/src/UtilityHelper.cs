@@ -109,8 +109,8 @@ namespace PublicUntility
 
 
         /// <summary>
-        /// Reads count consecutive structs of type T starting at p. ToInt32 truncates pointers on a
-        /// 64-bit process.
+        /// Reads count consecutive structs of type T starting at p; the address arithmetic is 64-bit,
+        /// so it holds for any pointer of a 64-bit process.
         /// </summary>
         public static List<T> MarshalPtrToStructArray<T>(IntPtr p, int count)
         {
@@ -119,7 +119,7 @@ namespace PublicUntility
             {
                 T item = (T)Marshal.PtrToStructure(p, typeof(T));
                 list.Add(item);
-                p = new IntPtr(p.ToInt32() + Marshal.SizeOf(typeof(T)));
+                p = new IntPtr(p.ToInt64() + Marshal.SizeOf(typeof(T)));
             }
             return list;
         }
