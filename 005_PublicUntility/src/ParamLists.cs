@@ -540,7 +540,7 @@ namespace PublicUntility
                 {
                     foreach (string d in directories)
                     {
-                        CopyFiles(d, varToDirectory + d.Substring(d.LastIndexOf("\\")));
+                        CopyFiles(d, varToDirectory + d.Substring(d.LastIndexOf(Path.DirectorySeparatorChar)));
                     }
                 }
                 string[] files = Directory.GetFiles(varFromDirectory);
@@ -550,7 +550,7 @@ namespace PublicUntility
                     {
                         // Copy does not overwrite, so an existing target file throws, and the
                         // catch then ends the remaining copy silently.
-                        File.Copy(s, varToDirectory + s.Substring(s.LastIndexOf("\\")));
+                        File.Copy(s, varToDirectory + s.Substring(s.LastIndexOf(Path.DirectorySeparatorChar)));
                     }
                 }
 
