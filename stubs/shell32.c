@@ -1,7 +1,8 @@
 /* Stand-in for Windows' shell32.dll, built as libshell32.so: ExtractIcon only, the one call the
  * program makes (MainForm's and settingFrm's constructors). It loads icon.ico from the folder of
- * the file it is given, through libgdiplus, and returns that bitmap: under Mono an icon handle
- * is a libgdiplus bitmap pointer, which Icon.FromHandle takes. NULL when there is no icon. */
+ * the file it is given, else (a test host, say) from the working folder, through libgdiplus, and
+ * returns that bitmap: under Mono an icon handle is a libgdiplus bitmap pointer, which
+ * Icon.FromHandle takes. NULL when there is no icon. */
 #include <dlfcn.h>
 #include <stdio.h>
 
@@ -30,9 +31,11 @@ void *ExtractIcon(int hInst, const char *exeFileName, int iconIndex)
             return NULL;
     }
     snprintf(path, sizeof path, "%.*sicon.ico", slash ? (int)(slash - exeFileName + 1) : 0, exeFileName);
-    wpath = utf8_to_utf16(path);
-    if (createBitmap(wpath, &bitmap) != 0)
-        bitmap = NULL;
-    free(wpath);
+    for (int i = 0; i < 2 && !bitmap; i++) {
+        wpath = utf8_to_utf16(i == 0 ? path : "icon.ico");
+        if (createBitmap(wpath, &bitmap) != 0)
+            bitmap = NULL;
+        free(wpath);
+    }
     return bitmap;
 }

@@ -1,22 +1,22 @@
 using System;
 using System.IO;
-using System.Windows.Forms;
 
 namespace ProjectInfoManager
 {
     /// <summary>
     /// 系统设置信息: the folders and files the program reads its data from and keeps its own in.
+    /// The skins and languages lie in the program's folder (the application base).
     /// </summary>
     public static class SysSettingInfo
     {
         /// <summary>
         /// One subfolder per skin; icon.ico lies here too.
         /// </summary>
-        public static string SkinsDirectory = Path.Combine(Application.StartupPath, "Skins");
+        public static string SkinsDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skins");
         /// <summary>
         /// The .lan files.
         /// </summary>
-        public static string LanguagesDirectory = Path.Combine(Application.StartupPath, "Languages");
+        public static string LanguagesDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages");
         /// <summary>
         /// The URL parser's work folder.
         /// </summary>
