@@ -20,7 +20,6 @@ namespace brileDex.Controls
         /// </summary>
         private static readonly string[] statusTexts = { "", "Downloading", "Paused", "Success", "Failed", "Canceled", "Broken off", "Waiting" };
 
-        private string videoUrl;
         private VideoQuality videoInfo;
         private string videoSize = "0";
         private bool isSelected;
@@ -42,11 +41,7 @@ namespace brileDex.Controls
         /// <summary>
         /// 视频页面地址
         /// </summary>
-        public string VideoUrl
-        {
-            get { return videoUrl; }
-            set { videoUrl = value; }
-        }
+        public string VideoUrl { get; set; }
 
         /// <summary>
         /// 选中的视频质量; the row shows its title.
