@@ -113,6 +113,10 @@ namespace brileDex.Controls
                 {
                     StatusLab.Text = "No video found";
                 }
+                else if (value == ParamLists.ParseStatus.Success)
+                {
+                    StatusLab.Text = "Ready";
+                }
             }
         }
 
@@ -189,7 +193,6 @@ namespace brileDex.Controls
             VideoSize = "0";
             progressBar.MaxValue = VideoInfo.VideoSize;
             ParseState = ParamLists.ParseStatus.Success;
-            StatusLab.Text = "Ready";
             if (ParamLists.IsOneKey)
             {
                 PlayBtn_Click(this, EventArgs.Empty);
@@ -246,7 +249,6 @@ namespace brileDex.Controls
         {
             if (down != null)
             {
-                progressBar.MaxValue = VideoInfo.VideoSize;
                 progressBar.Value = down.SumByte;
                 VideoSize = down.SumByte.ToString();
             }

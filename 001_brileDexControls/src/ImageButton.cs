@@ -59,27 +59,27 @@ namespace brileDex.Controls
         #region 各状态图片
         private Image GetNormalImage()
         {
-            return (BackControlImage != null ? BackControlImage.NormalImage : null) ?? NormalImage;
+            return BackControlImage?.NormalImage ?? NormalImage;
         }
 
         private Image GetHoverImage()
         {
-            return (BackControlImage != null ? BackControlImage.HoverImage : null) ?? HoverImage ?? GetNormalImage();
+            return BackControlImage?.HoverImage ?? HoverImage ?? GetNormalImage();
         }
 
         private Image GetDownImage()
         {
-            return (BackControlImage != null ? BackControlImage.DownImage : null) ?? DownImage ?? GetNormalImage();
+            return BackControlImage?.DownImage ?? DownImage ?? GetNormalImage();
         }
 
         private Image GetUpImage()
         {
-            return (BackControlImage != null ? BackControlImage.UpImage : null) ?? UpImage ?? GetHoverImage();
+            return BackControlImage?.UpImage ?? UpImage ?? GetHoverImage();
         }
 
         private Image GetDisabledImage()
         {
-            return (BackControlImage != null ? BackControlImage.DisableImage : null) ?? DisabledImage ?? GetNormalImage();
+            return BackControlImage?.DisableImage ?? DisabledImage ?? GetNormalImage();
         }
         #endregion
 
