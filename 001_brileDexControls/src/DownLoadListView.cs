@@ -447,7 +447,7 @@ namespace brileDex.Controls
         {
             if (SelectedItem != null)
             {
-                Clipboard.SetData(DataFormats.Text, SelectedItem.VideoUrl);
+                Clipboard.SetDataObject(SelectedItem.VideoUrl, true);
             }
         }
 
