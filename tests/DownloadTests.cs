@@ -98,7 +98,7 @@ namespace brileDex.Tests
         }
 
         [Fact]
-        public void ARowWaitsWhileFiveDownloadsRun_AndStartsWhenASlotFrees()
+        public void ARowWaitsWhileFiveDownloadsRun_AndStartsWhenASlotFrees_AlsoAfterAPauseWhileWaiting()
         {
             ListForm.Run(list =>
             {
@@ -109,6 +109,10 @@ namespace brileDex.Tests
                     row.PlayBtn_Click(null, EventArgs.Empty);
                     WaitForStatus(row, ParamLists.DownloadStatus.Waiting);
                     Assert.Equal(0, new FileInfo(row.VideoSavePath).Length);
+                    row.PauseBtn_Click(null, EventArgs.Empty);
+                    WaitForStatus(row, ParamLists.DownloadStatus.Paused);
+                    row.PlayBtn_Click(null, EventArgs.Empty);
+                    WaitForStatus(row, ParamLists.DownloadStatus.Waiting);
 
                     ParamLists.DownloadCount = ParamLists.MaxDownCount - 1;
                     WaitForStatus(row, ParamLists.DownloadStatus.Success);
