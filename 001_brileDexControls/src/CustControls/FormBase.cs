@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 
 using brileDex.Controls;
@@ -6,9 +5,9 @@ using brileDex.Controls;
 namespace CustControls
 {
     /// <summary>
-    /// 无边框窗体基类. pic_main fills the form and carries the skin's background; derived forms
-    /// parent their controls to it. The fields are protected so that the derived forms' designer
-    /// code and FaceOption's reflection reach them.
+    /// The borderless base form. pic_main fills the form and carries the skin's background;
+    /// derived forms parent their controls to it. The fields are protected so that the derived
+    /// forms' designer code and FaceOption's reflection reach them.
     /// </summary>
     public class FormBase : Form
     {
@@ -19,16 +18,6 @@ namespace CustControls
         public FormBase()
         {
             InitializeComponent();
-        }
-
-        private void btn_min_Click(object sender, EventArgs e)
-        {
-            this.WindowState = FormWindowState.Minimized;
-        }
-
-        private void btn_close_Click(object sender, EventArgs e)
-        {
-            this.Close();
         }
 
         #region Windows Form Designer generated code
@@ -63,8 +52,6 @@ namespace CustControls
             this.btn_min.Name = "btn_min";
             this.btn_min.Size = new System.Drawing.Size(24, 24);
             this.btn_min.TabStop = false;
-            this.btn_min.Text = "_";
-            this.btn_min.Click += new System.EventHandler(this.btn_min_Click);
             // 
             // btn_close
             // 
@@ -74,8 +61,6 @@ namespace CustControls
             this.btn_close.Name = "btn_close";
             this.btn_close.Size = new System.Drawing.Size(24, 24);
             this.btn_close.TabStop = false;
-            this.btn_close.Text = "X";
-            this.btn_close.Click += new System.EventHandler(this.btn_close_Click);
             // 
             // FormBase
             // 
