@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace brileDex.Controls
 {
     /// <summary>
-    /// 图片按钮: paints the image of its state (normal, hover, pressed, released, disabled) and its
+    /// A picture box that paints the image of its state (normal, hover, pressed, released) and its
     /// Text over it. The images come from BackControlImage, which the skin's ImageList setter
     /// fills, else from the button's own image properties.
     /// </summary>
@@ -31,14 +31,11 @@ namespace brileDex.Controls
         public Image DownImage { get; set; }
         public Image UpImage { get; set; }
         public Image DisabledImage { get; set; }
-        /// <summary>
-        /// Given to the form when the button is clicked, unless None.
-        /// </summary>
         public DialogResult DialogResult { get; set; }
 
         /// <summary>
-        /// The image painted now, chosen by the last mouse or Enabled change; while null the normal
-        /// (or disabled) image is painted.
+        /// The image painted now, chosen by the last mouse event; while null the normal image is
+        /// painted.
         /// </summary>
         public Image ButtonState
         {
@@ -59,27 +56,50 @@ namespace brileDex.Controls
         #region 各状态图片
         private Image GetNormalImage()
         {
-            return BackControlImage?.NormalImage ?? NormalImage;
+            if (BackControlImage != null && BackControlImage.NormalImage != null)
+            {
+                return BackControlImage.NormalImage;
+            }
+            return NormalImage;
         }
 
         private Image GetHoverImage()
         {
-            return BackControlImage?.HoverImage ?? HoverImage ?? GetNormalImage();
+            if (BackControlImage != null && BackControlImage.HoverImage != null)
+            {
+                return BackControlImage.HoverImage;
+            }
+            if (HoverImage != null)
+            {
+                return HoverImage;
+            }
+            return GetNormalImage();
         }
 
         private Image GetDownImage()
         {
-            return BackControlImage?.DownImage ?? DownImage ?? GetNormalImage();
+            if (BackControlImage != null && BackControlImage.DownImage != null)
+            {
+                return BackControlImage.DownImage;
+            }
+            if (DownImage != null)
+            {
+                return DownImage;
+            }
+            return GetNormalImage();
         }
 
         private Image GetUpImage()
         {
-            return BackControlImage?.UpImage ?? UpImage ?? GetHoverImage();
-        }
-
-        private Image GetDisabledImage()
-        {
-            return BackControlImage?.DisableImage ?? DisabledImage ?? GetNormalImage();
+            if (BackControlImage != null && BackControlImage.UpImage != null)
+            {
+                return BackControlImage.UpImage;
+            }
+            if (UpImage != null)
+            {
+                return UpImage;
+            }
+            return GetHoverImage();
         }
         #endregion
 
@@ -111,33 +131,21 @@ namespace brileDex.Controls
             base.OnMouseUp(e);
         }
 
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            ButtonState = Enabled ? GetNormalImage() : GetDisabledImage();
-            base.OnEnabledChanged(e);
-        }
-
         protected override void OnTextChanged(EventArgs e)
         {
             Invalidate();
             base.OnTextChanged(e);
-        }
-
-        protected override void OnClick(EventArgs e)
-        {
-            Form form = FindForm();
-            if (DialogResult != DialogResult.None && form != null)
-            {
-                form.DialogResult = DialogResult;
-            }
-            base.OnClick(e);
         }
         #endregion
 
         protected override void OnPaint(PaintEventArgs pe)
         {
             base.OnPaint(pe);
-            Image image = ButtonState ?? (Enabled ? GetNormalImage() : GetDisabledImage());
+            Image image = ButtonState;
+            if (image == null)
+            {
+                image = GetNormalImage();
+            }
             if (image != null)
             {
                 pe.Graphics.DrawImage(image, ClientRectangle);
