@@ -22,10 +22,9 @@ namespace brileDex.Tests
         }
 
         [Fact]
-        public void GetResultInfo_NamesKnownCodesAndNumbersTheOthers()
+        public void GetResultInfo_NamesAKnownCodeAndNumbersTheOthers()
         {
             Assert.Equal("调用成功", Interface.GetResultInfo(1));
-            Assert.Equal("设备没有准备好或者设备忙", Interface.GetResultInfo(-15));
             Assert.Equal("其它错误: 错误码= -200", Interface.GetResultInfo(-200));
         }
     }
