@@ -17,27 +17,16 @@ class Handler(http.server.SimpleHTTPRequestHandler):
     throttle = 0
 
     def do_GET(self):
-        self.serve(True)
-
-    def do_HEAD(self):
-        self.serve(False)
-
-    def serve(self, with_body):
         path = self.translate_path(self.path)
-        if os.path.isdir(path):
-            path = os.path.join(path, "index.html")
         if not os.path.isfile(path):
             self.send_error(404)
             return
         size = os.path.getsize(path)
         start, end = 0, size - 1
-        match = re.fullmatch(r"bytes=(\d*)-(\d*)", self.headers.get("Range", ""))
-        if match and (match.group(1) or match.group(2)):
-            if match.group(1):
-                start = int(match.group(1))
-                end = min(int(match.group(2)), size - 1) if match.group(2) else size - 1
-            else:
-                start = max(0, size - int(match.group(2)))
+        match = re.fullmatch(r"bytes=(\d+)-(\d*)", self.headers.get("Range", ""))
+        if match:
+            start = int(match.group(1))
+            end = min(int(match.group(2)), size - 1) if match.group(2) else size - 1
             if start >= size or start > end:
                 self.send_response(416)
                 self.send_header("Content-Range", "bytes */%d" % size)
@@ -51,8 +40,7 @@ class Handler(http.server.SimpleHTTPRequestHandler):
         self.send_header("Content-Length", str(end - start + 1))
         self.send_header("Accept-Ranges", "bytes")
         self.end_headers()
-        if with_body:
-            self.send_bytes(path, start, end - start + 1)
+        self.send_bytes(path, start, end - start + 1)
 
     def send_bytes(self, path, start, remaining):
         chunk_size = max(1024, self.throttle // 20) if self.throttle else 65536
