@@ -10,7 +10,7 @@ using PublicUntility;
 namespace brileDex.Controls
 {
     /// <summary>
-    /// 下载列表项: one row of DownLoadListView. It parses its URL on a worker thread, then
+    /// One row of DownLoadListView. It parses its URL on a worker thread, then
     /// downloads the chosen quality through Down, showing the state and the bytes received.
     /// </summary>
     public partial class DownLoadListItem : UserControl
@@ -44,7 +44,7 @@ namespace brileDex.Controls
         public string VideoUrl { get; set; }
 
         /// <summary>
-        /// 选中的视频质量; the row shows its title.
+        /// The chosen video quality; the row shows its title.
         /// </summary>
         public VideoQuality VideoInfo
         {

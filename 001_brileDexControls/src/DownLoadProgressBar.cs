@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace brileDex.Controls
 {
     /// <summary>
-    /// 下载进度条: fills the share of Value out of MaxValue, both in bytes.
+    /// A progress bar that fills the share of Value out of MaxValue, both in bytes.
     /// </summary>
     public class DownLoadProgressBar : Control
     {

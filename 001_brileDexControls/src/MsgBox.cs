@@ -30,7 +30,7 @@ namespace ShowMessage
 namespace brileDex.Controls
 {
     /// <summary>
-    /// 消息框: a modal box with a caption, a text, an icon and OK, Yes/No or OK/Cancel.
+    /// A modal box with a caption, a text, an icon and OK, Yes/No or OK/Cancel.
     /// </summary>
     public class MsgBox : Form
     {

@@ -5,7 +5,7 @@ using ProjectInfoManager;
 namespace brileDex.Client.VideoDownLoader
 {
     /// <summary>
-    /// 关于窗体: the product's name, version and company.
+    /// The About dialog shows the product's name, version and company.
     /// </summary>
     public class About : Form
     {

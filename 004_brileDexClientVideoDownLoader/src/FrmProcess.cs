@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace brileDex.Client.VideoDownLoader
 {
     /// <summary>
-    /// 等待窗体: a small borderless dialog with one line of text; whoever shows it closes it.
+    /// A small borderless dialog with one line of text; whoever shows it closes it.
     /// </summary>
     public class FrmProcess : Form
     {

@@ -12,7 +12,8 @@ namespace brileDex.Client.VideoDownLoader
     static class Program
     {
         /// <summary>
-        /// 应用程序的主入口点: user settings, then languages and skins before any form is made.
+        /// The program's entry point. It loads the user settings, then the languages and skins,
+        /// before any form is made.
         /// </summary>
         [STAThread]
         static void Main()

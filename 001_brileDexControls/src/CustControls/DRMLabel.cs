@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace CustControls
 {
     /// <summary>
-    /// 透明标签: a label that sizes itself to its text and shows its parent's background.
+    /// A label that sizes itself to its text and shows its parent's background.
     /// </summary>
     public class DRMLabel : Label
     {

@@ -3,7 +3,7 @@ using System.Configuration;
 namespace ProjectInfoManager
 {
     /// <summary>
-    /// 产品发布信息: the product's names and version, and its web pages read from App.config.
+    /// The product's names and version, and its web pages read from App.config.
     /// </summary>
     public static class ReleaseInfo
     {

@@ -4,7 +4,7 @@ using System.IO;
 namespace ProjectInfoManager
 {
     /// <summary>
-    /// 系统设置信息: the folders and files the program reads its data from and keeps its own in.
+    /// The folders and files the program reads its data from and keeps its own in.
     /// The skins and languages lie in the program's folder (the application base).
     /// </summary>
     public static class SysSettingInfo

@@ -5,13 +5,14 @@ using System.Xml.Serialization;
 namespace CommonClassLibrary
 {
     /// <summary>
-    /// 对象序列化: saves and loads an object's public fields and properties as XML, which needs no
+    /// Saves and loads an object's public fields and properties as XML, which needs no
     /// [Serializable] attribute.
     /// </summary>
     public static class FormatterFunc
     {
         /// <summary>
-        /// 从文件读取对象; false, with obj unchanged, when the file is missing or does not hold one.
+        /// Reads the object from the file; false, with obj unchanged, when the file is missing or
+        /// does not hold one.
         /// </summary>
         public static bool LoadObj<T>(string filePath, ref T obj)
         {
@@ -30,7 +31,7 @@ namespace CommonClassLibrary
         }
 
         /// <summary>
-        /// 保存对象到文件, creating its folder.
+        /// Saves the object to the file, creating its folder.
         /// </summary>
         public static void SaveObj<T>(string filePath, T obj)
         {

@@ -3,7 +3,7 @@ using System.Drawing;
 namespace CommonClassLibrary
 {
     /// <summary>
-    /// 图片处理: cuts skin sheets into the pieces the controls show.
+    /// Cuts skin sheets into the pieces the controls show.
     /// </summary>
     public static class ImageFunc
     {
@@ -21,7 +21,7 @@ namespace CommonClassLibrary
         }
 
         /// <summary>
-        /// 将图片等分为count份: side by side, or stacked when isVertical is true.
+        /// Cuts the image into count equal pieces, side by side, or stacked when isVertical is true.
         /// </summary>
         public static Image[] GetImagesByImage(Image image, int count, bool isVertical)
         {
@@ -37,7 +37,7 @@ namespace CommonClassLibrary
         }
 
         /// <summary>
-        /// 设置透明色: the colour of the top-left pixel becomes transparent.
+        /// Makes the colour of the image's top-left pixel transparent.
         /// </summary>
         public static Image SetTransparentForImage(Image image)
         {
