@@ -149,7 +149,7 @@ namespace brileDex.Tests
                 return;
             }
             Assert.False(Answers(), "port " + baseUri.Port + " is taken: another site stand-in is still running");
-            CopyDirectory(Path.Combine(RepoRoot, "stubs", "site"), Root);
+            PublicUntility.ParamLists.CopyFiles(Path.Combine(RepoRoot, "stubs", "site"), Root);
             server = Process.Start(new ProcessStartInfo("python3",
                 "\"" + Path.Combine(RepoRoot, "stubs", "site.py") + "\" " + baseUri.Port + " --root \"" + Root + "\" --throttle 1000000")
             {
@@ -185,19 +185,6 @@ namespace brileDex.Tests
             catch (System.Net.Sockets.SocketException)
             {
                 return false;
-            }
-        }
-
-        private static void CopyDirectory(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-            {
-                System.IO.File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
-            }
-            foreach (string dir in Directory.GetDirectories(from))
-            {
-                CopyDirectory(dir, Path.Combine(to, Path.GetFileName(dir)));
             }
         }
 
