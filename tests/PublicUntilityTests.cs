@@ -42,7 +42,14 @@ namespace brileDex.Tests
             Cookie cookie = Assert.Single(CookiesManage.GetAllCookies(CookiesManage.getCookieContainer(url)));
             Assert.Equal("session", cookie.Name);
             Assert.Equal("abc", cookie.Value);
-            Assert.Equal(0, CookiesManage.getCookieContainer("http://other.example/").Count);
+            string otherUrl = "http://other.example/" + Guid.NewGuid().ToString("N");
+            Assert.Equal(0, CookiesManage.getCookieContainer(otherUrl).Count);
+
+            CookieContainer other = new CookieContainer();
+            other.Add(new Cookie("visit", "1", "/", "other.example"));
+            CookiesManage.saveCookieContainer(other, otherUrl);
+            Assert.Equal("abc", Assert.Single(CookiesManage.GetAllCookies(CookiesManage.getCookieContainer(url))).Value);
+            Assert.Equal(1, CookiesManage.getCookieContainer(otherUrl).Count);
         }
     }
 

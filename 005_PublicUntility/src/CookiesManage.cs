@@ -51,6 +51,17 @@ namespace PublicUntility
                     fi.Directory.Create();
                 }
             }
+            else
+            {
+                // The file is shared by all URLs: the lines of the others stay, this URL's are replaced.
+                foreach (string line in File.ReadAllLines(path))
+                {
+                    if (!line.StartsWith(url + ","))
+                    {
+                        strCookies.Append(line + "\r\n");
+                    }
+                }
+            }
             List<Cookie> lstcookie = CookiesManage.GetAllCookies(Cookies);
             foreach (Cookie c in lstcookie)
             {
@@ -80,7 +91,7 @@ namespace PublicUntility
 
                 if (context.Contains(url))
                 {
-                    string[] cvalue = context.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] cvalue = context.Split(new string[] { "," }, StringSplitOptions.None);
                     if (cvalue.Length >= 6)
                     {
                         Cookie c = new Cookie();
