@@ -271,7 +271,7 @@ namespace PublicUntility
         //参数ImageFileName -- 镜像文件名
         //参数pDiscTrack_Info -- 返回的信息
         [DllImport("RecLib.dll", CallingConvention = CallingConvention.StdCall)]
-        public static extern int Rec_GetTrackInfo(byte DeviceId, string ImageFileName, [MarshalAs(UnmanagedType.LPArray)]ref DISCTRACK_INFO[] pDiscTrack_Info);
+        public static extern int Rec_GetTrackInfo(byte DeviceId, string ImageFileName, [MarshalAs(UnmanagedType.LPArray), In, Out] DISCTRACK_INFO[] pDiscTrack_Info);
 
         //保存音乐光盘某一轨道的音乐文件
         //本函数可获取iso,cue,c2d等格式的镜像文件中的音频数据
