@@ -98,7 +98,11 @@ namespace PublicUntility
 
                 stream = response.GetResponseStream();
                 // Any failure returns null, including content that GDI+ cannot read as an image.
-                image = Image.FromStream(stream);
+                // GDI+ reads the image's stream as long as the image lives, so it gets a copy in
+                // memory of its own, not the response's stream that the finally closes.
+                MemoryStream imageStream = new MemoryStream();
+                stream.CopyTo(imageStream);
+                image = Image.FromStream(imageStream);
 
             }
             catch
