@@ -130,11 +130,11 @@ namespace brileDex.Tests
         [Fact]
         public void CheckForUpdate_ListsNewAndNewerFiles()
         {
-            string local = UpdateList("a.dll 1.0", "b.dll 1.0");
-            string server = UpdateList("a.dll 1.1", "b.dll 1.0", "c.dll 1.0");
+            string local = UpdateList("a.dll 1.0", "b.dll 1.0", "d.dll 1.9");
+            string server = UpdateList("a.dll 1.1", "b.dll 1.0", "c.dll 1.0", "d.dll 1.10");
             List<string> files;
-            Assert.Equal(2, SysUp.CheckForUpdate(server, local, out files));
-            Assert.Equal(new[] { "a.dll", "c.dll" }, files);
+            Assert.Equal(3, SysUp.CheckForUpdate(server, local, out files));
+            Assert.Equal(new[] { "a.dll", "c.dll", "d.dll" }, files);
             Assert.Equal(-1, SysUp.CheckForUpdate(server + ".missing", local, out files));
             Assert.Empty(files);
         }

@@ -264,7 +264,8 @@ namespace PublicUntility
                     listFile.Add(serverFileName);
                     count++;
                 }
-                else if (index > -1 && serverVer.CompareTo(alContainer[index + 1].ToString()) > 0) // 本地已有此更新文件的配置
+                // Compared as versions, part by part, so 1.10 is newer than 1.9.
+                else if (index > -1 && new Version(serverVer).CompareTo(new Version(alContainer[index + 1].ToString())) > 0) // 本地已有此更新文件的配置
                 {
                     listFile.Add(serverFileName);
                     count++;
@@ -294,7 +295,10 @@ namespace PublicUntility
                 //判断远程文件是否存在
                 WebRequest WReq = WebRequest.Create(SysUp.UpdateXMLUrl);
                 WebResponse WResp = WReq.GetResponse();
-                if (WResp.ContentLength > 0)
+                // Only its length is needed: closed before the download, so it keeps no connection.
+                long length = WResp.ContentLength;
+                WResp.Close();
+                if (length > 0)
                 {
                     try
                     {
@@ -371,6 +375,7 @@ namespace PublicUntility
             catch (Exception)
             {
             }
+            myWebClient.Dispose();
         }
 
         public static bool NeedUpdate()
