@@ -114,6 +114,7 @@ namespace brileDex.Tests
             Assert.Equal("http://u/", xml.GetNodeValue("//Url"));
             Assert.Equal(2, xml.GetNodeList("AutoUpdater/Files").Count);
             Assert.Null(xml.FindNode("//Application"));
+            Assert.Null(xml.GetNodeValue("//Application"));
             Assert.ThrowsAny<Exception>(() => new XmlFiles(file + ".missing"));
         }
     }

@@ -60,7 +60,8 @@ namespace PublicUntility
         public string GetNodeValue(string xPath)
         {
             XmlNode node = this.SelectSingleNode(xPath);
-            return node.InnerText;
+            // Null when the XPath matches no node, as FindNode gives.
+            return node == null ? null : node.InnerText;
         }
 
         public XmlNodeList GetNodeList(string xPath)
