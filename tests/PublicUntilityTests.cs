@@ -80,9 +80,10 @@ namespace brileDex.Tests
         }
 
         [Fact]
-        public void AddNode_NeedsAnExistingFile()
+        public void AddNode_CreatesAMissingFile()
         {
-            Assert.ThrowsAny<Exception>(() => XmlHelper.AddNode(file, "Task", "Task1", "", "", "u", "1", "p", "True", "d", "1", "t", "e", "0"));
+            XmlHelper.AddNode(file, "Task", "Task1", "", "", "u", "1", "p", "True", "d", "1", "t", "e", "0");
+            Assert.Equal(1, XmlHelper.getCount(file, "Task"));
         }
 
         [Fact]

@@ -183,9 +183,9 @@ namespace PublicUntility
                    doc.XmlResolver = null;
                    doc.Load(path);
                    XmlNode xn = doc.SelectSingleNode(node);
-                   // RemoveAll also removes the attributes of the node itself, not only its
-                   // children.
-                   xn.RemoveAll();
+                   // Only the children go; the node keeps its own attributes.
+                   while (xn.HasChildNodes)
+                       xn.RemoveChild(xn.FirstChild);
                    doc.Save(path);
                }
            }
@@ -345,10 +345,9 @@ namespace PublicUntility
        public static void AddNode(string path, string node, string subNode, string element, string attribute, string url, 
            string index, string savePath, string canLoad,string DownLoadUrl,string FileSize,string FileTitle,string FileEx,string FileLength)
        {
-           // File.Create leaves an empty file open, and Load cannot parse an empty file, so this
-           // method throws when path did not exist.
+           // A missing file is written with an empty root named node, which Load can parse.
            if (!File.Exists(path))
-               File.Create(path);
+               File.WriteAllText(path, "<" + node + " />");
            XmlDocument doc = new XmlDocument();
            doc.XmlResolver = null;
            doc.Load(path);
