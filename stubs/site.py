@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 """Stand-in for the video sites and the update server: serves a folder (default: site/ beside
 this file) over HTTP on 127.0.0.1, answering Range requests with 206, optionally throttled so
-that a download's progress and pause can be watched.
+that a download's progress and pause can be watched. A path with the query ?norange is answered
+as a server without Range support answers: the whole file, with 200.
 
     python3 site.py PORT [--root DIR] [--throttle BYTES_PER_SECOND]
 """
@@ -24,6 +25,8 @@ class Handler(http.server.SimpleHTTPRequestHandler):
         size = os.path.getsize(path)
         start, end = 0, size - 1
         match = re.fullmatch(r"bytes=(\d+)-(\d*)", self.headers.get("Range", ""))
+        if self.path.endswith("?norange"):
+            match = None
         if match:
             start = int(match.group(1))
             end = min(int(match.group(2)), size - 1) if match.group(2) else size - 1

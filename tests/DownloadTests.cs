@@ -64,6 +64,22 @@ namespace brileDex.Tests
         }
 
         [Fact]
+        public void PlayBtn_ResumesFromAServerThatIgnoresRange_WithoutDoublingTheFile()
+        {
+            ListForm.Run(list =>
+            {
+                string url = Site.Url("media/sunset-640x360.mp4?norange");
+                string path = ParamLists.DefaultDownSavePath + "a.mp4";
+                File.WriteAllBytes(path, File.ReadAllBytes(Site.File("media/sunset-640x360.mp4")).Take(500000).ToArray());
+                list.AddItem(Site.Url("video.html"), true, url, "1500000", "1", path, "Sunset", "mp4", "42");
+                DownLoadListItem row = Assert.Single(list._itemsList);
+                row.PlayBtn_Click(null, EventArgs.Empty);
+                WaitForStatus(row, ParamLists.DownloadStatus.Success);
+                AssertSameAsServed(row);
+            });
+        }
+
+        [Fact]
         public void AddToXML_SavesTheRunningRow_AndGetFromXMLRestoresItPausedWithItsThumbnail()
         {
             string savePath = null;

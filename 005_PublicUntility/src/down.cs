@@ -112,6 +112,14 @@ namespace PublicUntility
         static HttpWebRequest request = null;
 
         private object obj_lock = new object();
+        /// <summary>
+        /// Guards ParamLists.DownloadCount, which the UI thread raises and each download thread lowers.
+        /// </summary>
+        private static readonly object countLock = new object();
+        /// <summary>
+        /// Set by getStream: true when the server answered the Range request with the whole file.
+        /// </summary>
+        private bool wholeFileSent;
         private bool  complete = true;
         public Down()
         {
@@ -136,6 +144,9 @@ namespace PublicUntility
                 DownLoadState = ParamLists.DownloadStatus.Waiting;
                 return;
             }
+            // Counted here, before the thread starts, so that the next call already sees this
+            // download; receive's finally gives the slot back.
+            lock (countLock) ParamLists.DownloadCount++;
             SumByte = 0;
              downLoadUrl =downUrl;
              SavePath = savePath;
@@ -192,10 +203,6 @@ namespace PublicUntility
             try
             {
 
-                // Incremented inside the try so the finally always balances it, including the
-                // early return when the file is already complete.
-                ParamLists.DownloadCount++;
-
                 fileStream = ParamLists.getFileStream(fileName[threadnum]);
                 
                 haveDownLoadFileSize = fileStream.Length;
@@ -213,6 +220,13 @@ namespace PublicUntility
                 // The offset is cast to int, so resume positions beyond int range cannot be
                 // expressed here.
                 netStream = getStream(((int)(startPos[threadnum] + haveDownLoadFileSize)));
+                // A server that ignores Range sends the whole file: it replaces the bytes on disk.
+                if (wholeFileSent)
+                {
+                    fileStream.SetLength(0);
+                    SumByte -= haveDownLoadFileSize;
+                    haveDownLoadFileSize = 0;
+                }
 
                 if (DownVideoSize <= 0)
                     throw new Exception("size<=0.");
@@ -261,7 +275,7 @@ namespace PublicUntility
             }
             finally
             {
-                ParamLists.DownloadCount--;
+                lock (countLock) ParamLists.DownloadCount--;
                 About = false;
                 if (fileStream != null)
                 {
@@ -294,6 +308,7 @@ namespace PublicUntility
             {
                 netStream = null;
             }
+            wholeFileSent = netStream != null && response.StatusCode != HttpStatusCode.PartialContent;
             return netStream;
         }
 
