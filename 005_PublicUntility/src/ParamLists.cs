@@ -434,9 +434,12 @@ namespace PublicUntility
             }
             else
             {
-                // An odd length cuts a character in half; GetString then turns the leftover byte
-                // into a replacement character.
-                dst = System.Text.Encoding.Unicode.GetString(mybyte, 0, length) + "...";
+                // The cut keeps whole UTF-16 characters, an odd length rounding down, and never
+                // splits a surrogate pair.
+                int count = length / 2;
+                if (count > 0 && char.IsHighSurrogate(src[count - 1]))
+                    count--;
+                dst = System.Text.Encoding.Unicode.GetString(mybyte, 0, count * 2) + "...";
             }
             return dst;
         }
@@ -548,9 +551,8 @@ namespace PublicUntility
                 {
                     foreach (string s in files)
                     {
-                        // Copy does not overwrite, so an existing target file throws, and the
-                        // catch then ends the remaining copy silently.
-                        File.Copy(s, varToDirectory + s.Substring(s.LastIndexOf(Path.DirectorySeparatorChar)));
+                        // An existing target file is overwritten.
+                        File.Copy(s, varToDirectory + s.Substring(s.LastIndexOf(Path.DirectorySeparatorChar)), true);
                     }
                 }
 
