@@ -218,7 +218,7 @@ namespace brileDex.Tests
             UserSettingInfo.LoadUserSettingInfo(file);
             Assert.Equal("Dark", UserSettingInfo.SettingInfo.SkinName);
             Assert.Equal("fr_fr", UserSettingInfo.SettingInfo.LanguageName);
-            Assert.Equal("elsewhere", UserSettingInfo.SettingInfo.OutputDirectory);
+            Assert.EndsWith("\\brileDex\\Video Downloader\\Players\\", UserSettingInfo.SettingInfo.OutputDirectory);
             Faces.Load();
         }
 

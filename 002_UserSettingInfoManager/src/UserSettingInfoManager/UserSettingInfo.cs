@@ -39,19 +39,19 @@ namespace UserSettingInfoManager
             // plain var would copy the struct and the assignments would be lost.
             ref var settingInfo = ref SettingInfo;
 
-            // Always rebuilt from Documents plus CompanyName and ProductName, e.g.
-            // Documents\CompanyName\ProductName\Players\. The trailing backslash lets callers
-            // append a file name directly.
-            settingInfo.OutputDirectory = GetFolderPath(SpecialFolder.Personal) + "\\" +
-                                          CompanyName + "\\" + ProductName + "\\Players\\"; // Output path for current user.
-
             // if settings Info Configuration file does not exist, or unable to deserialize the data. Set to Default.
             if (!File.Exists(filePath) || !FormatterFunc.LoadObj(filePath, ref SettingInfo))
             {
-                // Only skin and language fall back; OutputDirectory keeps the path computed above.
+                // Only skin and language fall back; OutputDirectory is computed below.
                 settingInfo.SkinName = "Default";             // Default skin color on new installation.
                 settingInfo.LanguageName = "en_us";           // Default language on new installation.
             }
+
+            // Always rebuilt from Documents plus CompanyName and ProductName, e.g.
+            // Documents\CompanyName\ProductName\Players\, after the load, so a saved path does not
+            // stand in for it. The trailing backslash lets callers append a file name directly.
+            settingInfo.OutputDirectory = GetFolderPath(SpecialFolder.Personal) + "\\" +
+                                          CompanyName + "\\" + ProductName + "\\Players\\"; // Output path for current user.
         }
 
         /// <summary>
