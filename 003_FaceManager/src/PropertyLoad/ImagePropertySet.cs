@@ -36,9 +36,9 @@ namespace FaceManager.PropertyLoad
                     bigImage = Image.FromFile((skinInfo.Directory + "\\" + pictureNode.InnerText).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     skinInfo.SkinImages.Add(pictureNode.InnerText, bigImage);
                 }
+                // Read under the lock too, as another thread may be adding to the dictionary.
+                bigImage = skinInfo.SkinImages[pictureNode.InnerText];
             }
-            // Read after the lock; entries are only ever added, so the key is present here.
-            bigImage = skinInfo.SkinImages[pictureNode.InnerText];
             XmlNode rectNode = propertyNode.SelectSingleNode("Rectangle");
             if (rectNode == null || string.IsNullOrEmpty(rectNode.InnerText))
             {

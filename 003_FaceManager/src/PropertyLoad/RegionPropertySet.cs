@@ -29,6 +29,8 @@ namespace FaceManager.PropertyLoad
             GraphicsPath graph = new GraphicsPath();
             graph.AddPolygon(points);
             Region region = new Region(graph);
+            // The region keeps its own copy of the path.
+            graph.Dispose();
             property.SetValue(control, region, null);
             
         }
