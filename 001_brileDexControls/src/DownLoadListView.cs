@@ -162,6 +162,8 @@ namespace brileDex.Controls
                         // the API.
                         Image thumbnail = img.GetThumbnailImage(img.Width, img.Height,
                             new Image.GetThumbnailImageAbort(() => true), IntPtr.Zero);
+                        // Disposed so the png is not held open once the copy is made.
+                        img.Dispose();
                         newItem.ThumbnailImage = thumbnail;
                     }
                     VideoQuality vq = new VideoQuality();
@@ -308,6 +310,9 @@ namespace brileDex.Controls
             if (item != null)
             {
                 _itemsList.Remove(item);
+                // A removed row is no longer the selection that Delete and Copy URL act on.
+                if (SelectedItem == item)
+                    SelectedItem = null;
             }
         }
 
