@@ -126,6 +126,7 @@ namespace brileDex.Client.VideoDownLoader
                 // saved as "C:\Videos\".
                 this.selectPath = fdlg.SelectedPath + "\\";
             }
+            fdlg.Dispose();
         }
 
         private void ExitBtn_Click(object sender, EventArgs e)
