@@ -397,8 +397,8 @@ namespace PublicUntility
         {
             try
             {
-                // Reading MainModule of another user's or a 64-bit process can throw; the catch
-                // below then stops the rest of the loop.
+                // Reading MainModule of another user's or a 64-bit process can throw; that
+                // process is skipped and the loop goes on.
                 System.Diagnostics.Process[] pross = System.Diagnostics.Process.GetProcessesByName(proName);
                 if (pross != null)
                 {
@@ -406,8 +406,13 @@ namespace PublicUntility
                     {
                         // Kills only processes started from this application's own folder, so
                         // same-named programs elsewhere are left running.
-                        if (p.MainModule.FileName == Application.StartupPath + "\\" + proName + ".exe")
-                            p.Kill();
+                        try
+                        {
+                            if (p.MainModule.FileName == Application.StartupPath + "\\" + proName + ".exe")
+                                p.Kill();
+                        }
+                        catch
+                        { }
 
                     }
                 }
