@@ -147,6 +147,8 @@ namespace brileDex.Controls
 
         public void AddItem(string url, bool isLoadByXml, string DownLoadUrl = "", string FileSize = "", string index = "", string path = "", string FileTitle = "", string FileEx = "", string FileLength = "")
         {
+            // Cleared first, so that the catch never takes the previous row for this one.
+            newItem = null;
             try
             {
                 newItem = new DownLoadListItem();
@@ -168,8 +170,8 @@ namespace brileDex.Controls
                     }
                     VideoQuality vq = new VideoQuality();
                     vq.DownloadUrl = DownLoadUrl;
-                    // Throws on empty or non-numeric text; the catch below reports that as a
-                    // time-out. An empty length falls back to 0.
+                    // Throws on empty or non-numeric text; the catch below reports the error. An
+                    // empty length falls back to 0.
                     vq.VideoSize = long.Parse(FileSize);
                     vq.Extention = FileEx;
                     vq.Length = long.Parse(FileLength == "" ? "0" : FileLength);
@@ -223,10 +225,11 @@ namespace brileDex.Controls
                     newItem.BeginParse(); // parse the video
                 }                
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // If the exception comes after Add, the row stays in the list.
-                MsgBox.Show("Message", "Request time out!", ShowMessage.MsgBtn.MsgOK, MsgPicBox.MsgPicError);
+                // A row that failed after Add leaves the list again, half-initialised as it is.
+                _itemsList.Remove(newItem);
+                MsgBox.Show("Message", ex.Message, ShowMessage.MsgBtn.MsgOK, MsgPicBox.MsgPicError);
             }
         }
 
