@@ -308,13 +308,14 @@ namespace PublicUntility
                     }
                     catch
                     {
-                        return;
+                        // Passed on, so the caller shows its time-out and compares no stale list.
+                        throw;
                     }
                 }
             }
             catch
             {
-
+                throw;
             }
 
         }
