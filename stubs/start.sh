@@ -5,7 +5,7 @@
 # SITE_THROTTLE (bytes per second, default 400000) slows the site so a download can be watched.
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
-program="$here/../004_brileDexClientVideoDownLoader"
+program="$here/../brileDexClientVideoDownLoader"
 make -s -C "$here"
 dotnet build "$program" -nologo -v q
 out="$program/bin/Debug/net48"
