@@ -258,7 +258,7 @@ namespace brileDex.Client.VideoDownLoader
             this.MenuBtn.TabIndex = 54;
             this.MenuBtn.TabStop = false;
             this.MenuBtn.UpImage = null;
-            this.MenuBtn.Click += new System.EventHandler(this.imageButton1_Click);
+            this.MenuBtn.Click += new System.EventHandler(this.MenuBtn_Click);
             // 
             // PasteURL_Button
             // 
@@ -281,7 +281,7 @@ namespace brileDex.Client.VideoDownLoader
             this.PasteURL_Button.TabIndex = 52;
             this.PasteURL_Button.TabStop = false;
             this.PasteURL_Button.UpImage = null;
-            this.PasteURL_Button.Click += new System.EventHandler(this.Parse_Button_Click);
+            this.PasteURL_Button.Click += new System.EventHandler(this.PasteURL_Button_Click);
             // 
             // oneKeyLab2
             // 

@@ -76,13 +76,13 @@ namespace brileDex.Client.VideoDownLoader
             #region 初始化一键下载设置按钮
             OnPic_Click(null, null);
             #endregion
-            ReadDelegate d = new ReadDelegate(FillDataTable);
+            ReadDelegate d = new ReadDelegate(CheckUpdateOnStart);
             d.BeginInvoke(null, null);
         }
         /// <summary>
-        /// readdelegate
+        /// The update check at start, run through ReadDelegate off the UI thread.
         /// </summary>
-        private void FillDataTable()
+        private void CheckUpdateOnStart()
         {
             if (SysUp.NeedUpdate())
             {
@@ -122,7 +122,7 @@ namespace brileDex.Client.VideoDownLoader
             }
         }
 
-        private void Parse_Button_Click(object sender, EventArgs e)
+        private void PasteURL_Button_Click(object sender, EventArgs e)
         {
             IDataObject data = null;
             // get clipboard data
@@ -254,7 +254,7 @@ namespace brileDex.Client.VideoDownLoader
         }
         #endregion
         #region 工具菜单事件
-        private void imageButton1_Click(object sender, EventArgs e)
+        private void MenuBtn_Click(object sender, EventArgs e)
         {
             this.PointToScreen((sender as ImageButton).Location);
             contextMenuStrip1.Show((sender as ImageButton), (sender as ImageButton).PointToClient(this.PointToScreen((sender as ImageButton).Location)).X, (sender as ImageButton).PointToClient(this.PointToScreen((sender as ImageButton).Location)).Y + 23);
@@ -334,7 +334,7 @@ namespace brileDex.Client.VideoDownLoader
 
         }
         /// <summary>
-        /// readdelegate
+        /// The update check of the Update menu, run through ReadDelegate off the UI thread.
         /// </summary>
         private void UpdateProduct()
         {
