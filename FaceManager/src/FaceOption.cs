@@ -116,7 +116,7 @@ namespace FaceManager
             }
             // The form's Name goes straight into the XPath, so a name containing a quote breaks
             // the query.
-            XmlNode node = lanInfo.XmlDoc.SelectSingleNode("/Language/Form[@name='" + ((Control)form).Name + "']");
+            XmlNode node = lanInfo.XmlDoc.SelectSingleNode("/Language/Form[@name='" + form.Name + "']");
             if (node != null)
             {
                 SetControlProperties(form, node);
@@ -138,19 +138,19 @@ namespace FaceManager
             // time.
             lock (skinInfo.SkinXmlDocument)
             {
-                if (!skinInfo.SkinXmlDocument.ContainsKey(((Control)form).Name))
+                if (!skinInfo.SkinXmlDocument.ContainsKey(form.Name))
                 {
-                    if (!System.IO.File.Exists(skinInfo.Directory + "\\" + ((Control)form).Name + ".skin"))
+                    if (!System.IO.File.Exists(skinInfo.Directory + "\\" + form.Name + ".skin"))
                     {
                         return;
                     }
                     XmlDocument xmlDoc = new XmlDocument();
                     xmlDoc.XmlResolver = null;
-                    xmlDoc.Load(skinInfo.Directory + "\\" + ((Control)form).Name + ".skin");
-                    skinInfo.SkinXmlDocument.Add(((Control)form).Name, xmlDoc);
+                    xmlDoc.Load(skinInfo.Directory + "\\" + form.Name + ".skin");
+                    skinInfo.SkinXmlDocument.Add(form.Name, xmlDoc);
                 }
             }
-            SetControlProperties(form, skinInfo.SkinXmlDocument[((Control)form).Name].SelectSingleNode("/Form"), skinInfo);
+            SetControlProperties(form, skinInfo.SkinXmlDocument[form.Name].SelectSingleNode("/Form"), skinInfo);
         }
         /// <summary>
         /// 设置控件属性

@@ -84,7 +84,7 @@ namespace PublicUntility
         {
             COPYDATASTRUCT mystr = (COPYDATASTRUCT)m.GetLParam(typeof(COPYDATASTRUCT));//取得dwData数据
             // ToInt32 throws on 64-bit when dwData exceeds int range.
-            dwData = (int)mystr.dwData.ToInt32();
+            dwData = mystr.dwData.ToInt32();
 
             lpdata = new byte[mystr.cbData];//复制数据内容
             Marshal.Copy(mystr.lpData, lpdata, 0, mystr.cbData);
