@@ -7,15 +7,13 @@ namespace FaceManager
     {
         public static IPropertySet GetPropertySetFuc(string typeName)
         {
-            IPropertySet result = null;
             // For example type "Font" resolves to FaceManager.PropertyLoad.FontPropertySet.
             // Type.GetType finds it only in this assembly, and an unknown name gives null and
             // throws on the next line.
             string typeFullName = "FaceManager.PropertyLoad." + typeName + "PropertySet";
             Type pSetType = Type.GetType(typeFullName);
             ConstructorInfo cInfo = pSetType.GetConstructor(Type.EmptyTypes);
-            result = (IPropertySet)cInfo.Invoke(null);
-            return result;
+            return (IPropertySet)cInfo.Invoke(null);
         }
     }
 }

@@ -166,7 +166,7 @@ namespace PublicUntility
                     if (fileStream.CanSeek)
                     {
                         long pos = fileStream.Length;
-                        long lPos = fileStream.Seek(pos, SeekOrigin.Current);
+                        fileStream.Seek(pos, SeekOrigin.Current);
                     }
                 }
                 else
@@ -220,7 +220,7 @@ namespace PublicUntility
                     if (fileStream.CanSeek)
                     {
                         long pos = fileStream.Length;
-                        long lPos = fileStream.Seek(pos, SeekOrigin.Current);
+                        fileStream.Seek(pos, SeekOrigin.Current);
                     }
                 }
                 catch

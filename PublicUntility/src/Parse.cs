@@ -77,12 +77,11 @@ namespace PublicUntility
         {
             HttpWebResponse response = null;
             Stream stream = null;
-            Image image = null; ;
+            Image image = null;
             HttpWebRequest request = null;
-            CookieContainer cookieContainer = null;
             // Cookies are loaded per URL before the request. They are saved back under the same
             // URL only when the response sets some.
-            cookieContainer = CookiesManage.getCookieContainer(imageUrl);
+            CookieContainer cookieContainer = CookiesManage.getCookieContainer(imageUrl);
             try
             {
                 request = (HttpWebRequest)WebRequest.Create(imageUrl);
@@ -255,8 +254,7 @@ namespace PublicUntility
         public static Image parseImageUrl(string url, int webSiteId)
         {
             Image image = null;
-            string webPageHtmlText = string.Empty;
-            webPageHtmlText = Parse.DownloadWebPage(url, webSiteId);
+            string webPageHtmlText = Parse.DownloadWebPage(url, webSiteId);
             IntPtr tmp = IntPtr.Zero;
             string urlOfImage = string.Empty;
             // If the download failed, an empty string is passed as the page text. An image is

@@ -55,8 +55,7 @@ namespace PublicUntility
         //发送字节
         public static int SendCopyData(IntPtr hWnd, int dwData, byte[] lpdata)
         {
-            COPYDATASTRUCT data;
-            data = new COPYDATASTRUCT();
+            COPYDATASTRUCT data = new COPYDATASTRUCT();
             data.dwData = (IntPtr)dwData;
             data.cbData = lpdata.Length;
             data.lpData = Marshal.AllocHGlobal(lpdata.Length);

@@ -49,8 +49,7 @@ namespace PublicUntility
         public XmlNode FindNode(string xPath)
         {
             // Returns null when the XPath matches no node.
-            XmlNode node = this.SelectSingleNode(xPath);
-            return node;
+            return this.SelectSingleNode(xPath);
         }
         /// <summary>
         /// get the value of xmlnode
@@ -66,9 +65,7 @@ namespace PublicUntility
 
         public XmlNodeList GetNodeList(string xPath)
         {
-            XmlNodeList nodeList = this.SelectSingleNode(xPath).ChildNodes;
-
-            return nodeList;
+            return this.SelectSingleNode(xPath).ChildNodes;
         }
     }
 }

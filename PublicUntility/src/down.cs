@@ -171,9 +171,7 @@ namespace PublicUntility
         /// </summary>
         public void Group()
         {
-            int mysize;
-
-            mysize = 1;
+            int mysize = 1;
             fileName = new string[mysize];
             startPos = new long[mysize];
             fileSize = new long[mysize];
@@ -326,8 +324,7 @@ namespace PublicUntility
         private static HttpWebResponse GetResponse(string Url)
         {
             HttpWebResponse response = null;
-              CookieContainer cookieContainer = null;
-              cookieContainer = CookiesManage.getCookieContainer(Url);
+              CookieContainer cookieContainer = CookiesManage.getCookieContainer(Url);
               foreach (string header in ParamLists.UserAgent)
             {
                 //初始化request 
@@ -381,8 +378,7 @@ namespace PublicUntility
         private static HttpWebResponse GetResponse(string Url, int StartPos)
         {
             HttpWebResponse response = null;
-            CookieContainer cookieContainer = null;
-                cookieContainer = CookiesManage.getCookieContainer(Url);
+            CookieContainer cookieContainer = CookiesManage.getCookieContainer(Url);
             foreach (string header in ParamLists.UserAgent)
             {
                 //初始化request 

@@ -124,9 +124,8 @@ namespace brileDex.Client.VideoDownLoader
 
         private void PasteURL_Button_Click(object sender, EventArgs e)
         {
-            IDataObject data = null;
             // get clipboard data
-            data = Clipboard.GetDataObject();
+            IDataObject data = Clipboard.GetDataObject();
             // clipboard accepted Data Format is Text and OemText; Mono gives no data object at all
             // for an empty clipboard
             if (data != null && (data.GetDataPresent(DataFormats.Text) || data.GetDataPresent(DataFormats.OemText)))
@@ -389,9 +388,7 @@ namespace brileDex.Client.VideoDownLoader
                 return;
             }
 
-            string Parameter;
-
-            Parameter = "DownloadFilePath=\" " + SysUp.tempUpdatePath + " \" ReleaseURL=\" " + ProjectInfoManager.ReleaseInfo.ReleaseURL + " \" UpgradeURL=\" " + ProjectInfoManager.ReleaseInfo.UpgradeURL
+            string Parameter = "DownloadFilePath=\" " + SysUp.tempUpdatePath + " \" ReleaseURL=\" " + ProjectInfoManager.ReleaseInfo.ReleaseURL + " \" UpgradeURL=\" " + ProjectInfoManager.ReleaseInfo.UpgradeURL
                 + " \" Version=\" " + ProjectInfoManager.ReleaseInfo.Version;
             Parameter += "\" ServerVersion=\" " + SysUp.AutoVersion;
             Parameter += " \" IsAbsolutePath=\" " + false;

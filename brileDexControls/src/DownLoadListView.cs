@@ -105,9 +105,7 @@ namespace brileDex.Controls
         {
             get
             {
-                int count = 0;
-                count = _itemsList.Count;
-                return count; 
+                return _itemsList.Count;
             }
         }
 
