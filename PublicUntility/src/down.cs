@@ -139,7 +139,7 @@ namespace PublicUntility
             DownLoadState = ParamLists.DownloadStatus.Downloading;
             // At most five downloads run at once; a waiting task is not started again by this
             // class, the caller must call BeginDownLoad again.
-            if (ParamLists.DownloadCount >= 5)
+            if (ParamLists.DownloadCount >= ParamLists.MaxDownCount)
             {
                 DownLoadState = ParamLists.DownloadStatus.Waiting;
                 return;
@@ -155,8 +155,8 @@ namespace PublicUntility
              // Group must run after SavePath and DownVideoSize are set, because it copies them
              // into the segment arrays.
              this.Group();
-            this.itemThread = new Thread[1];
-            for (int i = 0; i < 1; i++)
+            this.itemThread = new Thread[ParamLists.threadCount];
+            for (int i = 0; i < ParamLists.threadCount; i++)
             {
                 threadNum = i;
                 this.itemThread[i] = new Thread(new ParameterizedThreadStart(receive));
@@ -171,7 +171,7 @@ namespace PublicUntility
         /// </summary>
         public void Group()
         {
-            int mysize = 1;
+            int mysize = ParamLists.threadCount;
             fileName = new string[mysize];
             startPos = new long[mysize];
             fileSize = new long[mysize];
@@ -425,7 +425,7 @@ namespace PublicUntility
 
         /// <summary>
         /// Returns the Content-Length, with an unknown length (-1) or anything above int.MaxValue
-        /// clamped to 2147483647, and 0 when the request fails.
+        /// clamped to int.MaxValue, and 0 when the request fails.
         /// </summary>
         public static long getVideoSize(string url)
         {
@@ -442,7 +442,7 @@ namespace PublicUntility
                     fileName = response.ResponseUri.ToString();
                     string[] urlPath = fileName.Split(new Char[] { '/' });
                     fileName = urlPath[urlPath.Length - 1];
-                    vSize = vSize == -1 || vSize > 2147483647 ? 2147483647 : vSize;
+                    vSize = vSize == -1 || vSize > int.MaxValue ? int.MaxValue : vSize;
                 }
             }
             catch

@@ -14,17 +14,17 @@ namespace PublicUntility
         public class NativeConstants
         {
             /// CM_IMAGE_CALLBACK -> (WM_USER+1)
-            public const int CM_IMAGE_CALLBACK = (1024 + 1);
+            public const int CM_IMAGE_CALLBACK = (WM_USER + 1);
             /// AV_TIME_BASE -> 1000000
             public const int AV_TIME_BASE = 1000000;
             /// CM_FFDECODER_STOP -> (WM_USER+2)
-            public const int CM_FFDECODER_STOP = (1024 + 2);
+            public const int CM_FFDECODER_STOP = (WM_USER + 2);
             /// MaxViewValue -> 200
             public const int MaxViewValue = 200;
             /// MinViewValue -> -200
             public const int MinViewValue = -200;
             /// CM_FFDECODER_PLAY_END -> (WM_USER+1)
-            public const int CM_FFDECODER_PLAY_END = (1024 + 1);
+            public const int CM_FFDECODER_PLAY_END = (WM_USER + 1);
             /// WM_USER -> 0x0400
             public const int WM_USER = 1024;
             /// DECODER_STATUS_RUNING -> 1
