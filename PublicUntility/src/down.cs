@@ -97,11 +97,11 @@ namespace PublicUntility
         private long[] fileSize;                 //fileSize：线程要下载的文件长度  
 
         /// <summary>
-        /// Setting About to true stops the read loop after its current 128-byte block; receive
+        /// Setting Abort to true stops the read loop after its current 128-byte block; receive
         /// resets it to false when it exits.
         /// </summary>
-        private bool _about;
-        public bool About { get { return _about; } set { _about = value; } }
+        private bool _abort;
+        public bool Abort { get { return _abort; } set { _abort = value; } }
 
         FileStream fs;
         /// <summary>
@@ -228,16 +228,16 @@ namespace PublicUntility
 
                 if (DownVideoSize <= 0)
                     throw new Exception("size<=0.");
-                // With the file already at or past the expected size, About skips the read loop so
+                // With the file already at or past the expected size, Abort skips the read loop so
                 // only the final state check runs.
                 if (haveDownLoadFileSize >= DownVideoSize)
                 {
-                    this.About = true;
+                    this.Abort = true;
                 }
 
-                // _about is tested before each Read, so a pause takes effect between 128-byte
+                // _abort is tested before each Read, so a pause takes effect between 128-byte
                 // blocks without closing the stream early.
-                while (!_about&&(readByteCount = netStream.Read(tempBytes, 0, 128)) != 0)
+                while (!_abort&&(readByteCount = netStream.Read(tempBytes, 0, 128)) != 0)
                 {
                     SumByte += readByteCount;
                     //再移到数据之后，防止文件大小不及已下载大小,并最后写入数据若超出读取总长度也只读取剩下的字节  
@@ -274,7 +274,7 @@ namespace PublicUntility
             finally
             {
                 lock (countLock) ParamLists.DownloadCount--;
-                About = false;
+                Abort = false;
                 if (fileStream != null)
                 {
                     fileStream.Close();

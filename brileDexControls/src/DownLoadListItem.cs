@@ -223,11 +223,11 @@ namespace brileDex.Controls
         {
             if (down != null)
             {
-                // Paused first, so that Down.receive, stopped by About, keeps it. A waiting row has
-                // no receive to stop: About would end its next start at once.
+                // Paused first, so that Down.receive, stopped by Abort, keeps it. A waiting row has
+                // no receive to stop: Abort would end its next start at once.
                 bool waiting = down.DownLoadState == ParamLists.DownloadStatus.Waiting;
                 down.DownLoadState = ParamLists.DownloadStatus.Paused;
-                down.About = !waiting;
+                down.Abort = !waiting;
             }
         }
 
