@@ -87,7 +87,7 @@ namespace PublicUntility
 
             lpdata = new byte[mystr.cbData];//复制数据内容
             Marshal.Copy(mystr.lpData, lpdata, 0, mystr.cbData);
-            m.Result = (IntPtr)0;
+            m.Result = IntPtr.Zero;
         }
     }
 }
