@@ -290,32 +290,18 @@ namespace PublicUntility
             }
 
             string url = downpath + @"/UpdateList.xml";
-            try
+            // A failure is passed on, so the caller shows its time-out and compares no stale list.
+            //判断远程文件是否存在
+            WebRequest WReq = WebRequest.Create(SysUp.UpdateXMLUrl);
+            WebResponse WResp = WReq.GetResponse();
+            // Only its length is needed: closed before the download, so it keeps no connection.
+            long length = WResp.ContentLength;
+            WResp.Close();
+            if (length > 0)
             {
-                //判断远程文件是否存在
-                WebRequest WReq = WebRequest.Create(SysUp.UpdateXMLUrl);
-                WebResponse WResp = WReq.GetResponse();
-                // Only its length is needed: closed before the download, so it keeps no connection.
-                long length = WResp.ContentLength;
-                WResp.Close();
-                if (length > 0)
-                {
-                    try
-                    {
-                        WebClient client = new WebClient();
+                WebClient client = new WebClient();
 
-                        client.DownloadFile(SysUp.UpdateXMLUrl, url);
-                    }
-                    catch
-                    {
-                        // Passed on, so the caller shows its time-out and compares no stale list.
-                        throw;
-                    }
-                }
-            }
-            catch
-            {
-                throw;
+                client.DownloadFile(SysUp.UpdateXMLUrl, url);
             }
 
         }
